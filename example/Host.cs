@@ -19,6 +19,18 @@ public static class Host {
 	private static List<KeyValuePair<GameObject, bool>> switched = new List<KeyValuePair<GameObject, bool>> ();
 	private static bool waiting;
 
+	static Host ()
+	{
+		// Time's own frames only report what they really change: Update sets the same buttons
+		// every frame.
+		GameObject.onSetActive = (gameObject, on) => {
+			if (waiting && gameObject.activeSelf == on)
+				return;
+			switched.RemoveAll (entry => entry.Key == gameObject);
+			switched.Add (new KeyValuePair<GameObject, bool> (gameObject, on));
+		};
+	}
+
 	public static void Main ()
 	{
 		Load ("0");
@@ -35,14 +47,6 @@ public static class Host {
 		string[] words = line.Trim ().Split (' ', 2);
 		Dictionary<string, string> before = State ();
 		switched.Clear ();
-		// Time's own frames only report what they really change: Update sets the same buttons
-		// every frame.
-		GameObject.onSetActive = (gameObject, on) => {
-			if (waiting && gameObject.activeSelf == on)
-				return;
-			switched.RemoveAll (entry => entry.Key == gameObject);
-			switched.Add (new KeyValuePair<GameObject, bool> (gameObject, on));
-		};
 		if (!Run (words [0], words.Length > 1 ? words [1].Trim () : ""))
 			Console.WriteLine ("not understood here: " + line + "\n" + usage);
 		Report (before);
@@ -65,6 +69,7 @@ public static class Host {
 		case "hit":
 			if (car == null || argument == "")
 				return false;
+			// The other object only stands for the tag; it is no part of the scene.
 			GameObject other = new GameObject (argument) { tag = argument };
 			Player.scene.Remove (other);
 			if (verb == "hit")
@@ -99,7 +104,6 @@ public static class Host {
 		menu = null;
 		car = null;
 		Console.WriteLine ("level " + level + " loaded");
-		Dictionary<string, string> before = new Dictionary<string, string> ();
 		switched.Clear ();
 		if (level == "0" || level == "menu") {
 			menu = new GameObject ("menu").AddComponent<awae_menu> ();
@@ -121,9 +125,7 @@ public static class Host {
 			car.carsets = Many ("carsets", 24);
 			car.gameObject.SendMessage ("Start");
 		}
-		Report (before);
-		if (Application.levelRequested != null)
-			Load (Application.levelRequested);
+		Report (new Dictionary<string, string> ());
 	}
 
 	private static GameObject[] Many (string name, int count)

@@ -160,11 +160,13 @@ public static class Host {
 		for (int i = 0; i < switched.Count; i++) {
 			string name = switched [i].Key.name;
 			int space = name.LastIndexOf (' ');
+			string prefix = name.Substring (0, space + 1);
+			int first = space > 0 ? int.Parse (name.Substring (space + 1)) : 0;
 			int last = i;
 			while (space > 0 && last + 1 < switched.Count && switched [last + 1].Value == switched [i].Value
-			       && switched [last + 1].Key.name == name.Substring (0, space + 1) + (int.Parse (name.Substring (space + 1)) + last + 1 - i))
+			       && switched [last + 1].Key.name == prefix + (first + last + 1 - i))
 				last++;
-			string run = last > i ? name + "-" + (int.Parse (name.Substring (space + 1)) + last - i) : name;
+			string run = last > i ? name + "-" + (first + last - i) : name;
 			Console.WriteLine (run + (switched [i].Value ? " on" : " off"));
 			i = last;
 		}

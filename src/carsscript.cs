@@ -51,10 +51,11 @@ public class carsscript : MonoBehaviour {
 
 	/// <summary>
 	/// A "crash" hit freezes the car and swaps the game UI for the failure panel. Ads are tried in
-	/// a fixed order and at most one is shown.
+	/// a fixed order and at most one is shown. Once a stage's spot is reached (game UI off and no
+	/// failure panel) the stage is done, and a crash no longer fails it.
 	/// </summary>
 	void OnCollisionEnter (Collision collision){
-		if (collision.gameObject.tag == "crash") 
+		if (collision.gameObject.tag == "crash" && (gamepanel.activeSelf || Failedpanel.activeSelf)) 
 		{
 			// Making the body kinematic stops physics from moving it further once the stage has
 			// failed.
@@ -80,7 +81,7 @@ public class carsscript : MonoBehaviour {
 		if (collision.gameObject.tag == "Player") {
 			counter++;
 			// The car is frozen for 0.05 s on each "Player" hit so it does not keep pushing
-			// through. playerstopper releases it.
+			// through. playerstopper releases it, unless a crash has failed the stage.
 			gcarrb.GetComponent<Rigidbody> ().isKinematic = true;
 			StartCoroutine (playerstopper ());
 			if (counter == 1) {
@@ -97,7 +98,9 @@ public class carsscript : MonoBehaviour {
 	IEnumerator playerstopper()
 	{
 		yield return new WaitForSeconds (0.05f);
-		gcarrb.GetComponent<Rigidbody> ().isKinematic = false;
+		if (!Failedpanel.activeSelf) {
+			gcarrb.GetComponent<Rigidbody> ().isKinematic = false;
+		}
 	}
 
 	/// <summary>

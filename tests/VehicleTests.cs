@@ -28,6 +28,10 @@ public class VehicleTests : HostTest {
 		Assert.False (Host.car.gamepanel.activeSelf);
 		Assert.True (Host.car.Failedpanel.activeSelf);
 		Assert.Equal (new[] { "Unity Ads: video shown" }, FullScreenAds ());
+		// A Player hit after the crash leaves the failed car frozen.
+		Host.Command ("hit Player");
+		Host.Command ("wait 0.1");
+		Assert.True (Host.car.gcarrb.isKinematic);
 
 		Host.Command ("hit crash");
 		Assert.Equal (new[] { "AppLovin: interstitial shown" }, FullScreenAds ());
@@ -125,6 +129,9 @@ public class VehicleTests : HostTest {
 			Assert.Equal (stage + 1, PlayerPrefs.GetInt ("Stage" + (stage + 1)));
 			Assert.False (Host.car.gamepanel.activeSelf);
 			Host.Command ("wait 1.9");
+			// The stage is done: a crash while waiting no longer fails it.
+			Host.Command ("hit crash");
+			Assert.False (Host.car.Failedpanel.activeSelf);
 			Assert.False (Host.car.successpanel.activeSelf);
 			Host.Command ("wait 0.1");
 			Assert.True (Host.car.successpanel.activeSelf);

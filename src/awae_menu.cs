@@ -72,7 +72,7 @@ public class awae_menu : MonoBehaviour {
 
 		Admob.Instance().initAdmob("YOUR_ADMOB_MENU_BANNER_ID", "YOUR_ADMOB_INTERSTITIAL_ID");
 
-		admob.Admob.Instance ().showBannerRelative (admob.AdSize.SmartBanner, admob.AdPosition.TOP_CENTER, 0, "defaultBanner");
+		Admob.Instance ().showBannerRelative (AdSize.SmartBanner, AdPosition.TOP_CENTER, 0, "defaultBanner");
 		// When nxt is 1 the menu opens straight on the stage panel instead of the main panel. nxt
 		// is cleared so the next plain visit shows the main panel again.
 		if (gamePanelMenu.nxt == 1) {

@@ -59,7 +59,7 @@ public class carsscript : MonoBehaviour {
 		{
 			// Making the body kinematic stops physics from moving it further once the stage has
 			// failed.
-			gcarrb.GetComponent<Rigidbody>().isKinematic = true;
+			gcarrb.isKinematic = true;
 			gamepanel.SetActive (false);
 			Admob.Instance().removeBanner("defaultBanner");
 			Admob.Instance().showNativeBannerRelative(new AdSize(280, 132),AdPosition.TOP_RIGHT, 0 , "YOUR_ADMOB_NATIVE_ID", "Native2");
@@ -82,7 +82,7 @@ public class carsscript : MonoBehaviour {
 			counter++;
 			// The car is frozen for 0.05 s on each "Player" hit so it does not keep pushing
 			// through. playerstopper releases it, unless a crash has failed the stage.
-			gcarrb.GetComponent<Rigidbody> ().isKinematic = true;
+			gcarrb.isKinematic = true;
 			StartCoroutine (playerstopper ());
 			if (counter == 1) {
 				xtracam.SetActive (true);
@@ -99,7 +99,7 @@ public class carsscript : MonoBehaviour {
 	{
 		yield return new WaitForSeconds (0.05f);
 		if (!Failedpanel.activeSelf) {
-			gcarrb.GetComponent<Rigidbody> ().isKinematic = false;
+			gcarrb.isKinematic = false;
 		}
 	}
 

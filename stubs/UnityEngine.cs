@@ -46,15 +46,6 @@ namespace UnityEngine {
 			return component;
 		}
 
-		public T GetComponent<T> () where T : Component
-		{
-			foreach (Component component in components) {
-				if (component is T)
-					return (T)component;
-			}
-			return null;
-		}
-
 		/// <summary>
 		/// Calls the method of that name, public or private, on every component that has one, as
 		/// Unity sends its messages. A method that returns IEnumerator runs as a coroutine.
@@ -75,11 +66,6 @@ namespace UnityEngine {
 	public class Component : Object {
 
 		public GameObject gameObject;
-
-		public T GetComponent<T> () where T : Component
-		{
-			return gameObject.GetComponent<T> ();
-		}
 	}
 
 	public class Behaviour : Component {
